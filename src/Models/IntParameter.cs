@@ -1,0 +1,23 @@
+namespace Dalnerix.BI.sPrint.Integration.Models
+{
+    /// <summary>
+    /// Stores int values but reports the type as Int64.
+    /// </summary>
+    public class IntParameter : DocumentParameter
+    {
+        public IntParameter(string name, int? value, bool isReadonly, bool allowNull)
+            : base(name, ParameterType.Int64, value, isReadonly, allowNull)
+        {
+        }
+
+        /// <summary>
+        /// Returns null both for a null value and for a value that is not an int.
+        /// </summary>
+        public int? GetValue()
+        {
+            var intValue = Value as int?;
+
+            return intValue;
+        }
+    }
+}
