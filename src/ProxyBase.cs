@@ -82,7 +82,7 @@ namespace Dalnerix.BI.sPrint.Integration
         }
 
         /// <summary>
-        /// If the backend exits, it retries once with the target from GetTarget; a second exit
+        /// If the backend exits, it retries once on a fresh target from GetTarget; a second exit
         /// becomes a failed result instead of an exception.
         /// </summary>
         protected async Task<OperationResult> PerformMainActionWithRetry(Func<T, Task<OperationResult>> func)
@@ -96,10 +96,11 @@ namespace Dalnerix.BI.sPrint.Integration
             {
                 Logger?.LogWarning($"sPrint exited: {e}. It may by by design.(Application Updated).");
 
+                // The exited target is dropped, so the retry builds a new one, for example from
+                // the folder that an update wrote to current-version.json.
+                Reset();
                 try
                 {
-                    // GetTarget returns the cached target here, since nothing clears it between
-                    // the first attempt and the retry.
                     result = await func.Invoke(GetTarget());
                 }
                 catch (BackendExitedException e2)

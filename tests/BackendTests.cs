@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -136,17 +135,6 @@ namespace Dalnerix.BI.sPrint.Integration.Tests
             var settings = new PrintingSettings("Office", new MarginInfo(0, 0, 0, 0), null, DuplexTypeInfo.Default,
                 PrintRangeTypeInfo.AllPages, 1, 1, true, 2, null);
             Assert.True((await printer.PrintToDevice(settings, modification)).Result);
-        }
-
-        private class ListLogger : ILogger
-        {
-            public List<string> Lines { get; } = new List<string>();
-
-            public void LogInformation(string msg) => Lines.Add(msg);
-
-            public void LogWarning(string msg) => Lines.Add(msg);
-
-            public void LogError(string msg) => Lines.Add(msg);
         }
     }
 }
