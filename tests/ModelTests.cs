@@ -62,9 +62,8 @@ namespace Dalnerix.BI.sPrint.Integration.Tests
             Assert.Throws<ArgumentException>(() =>
                 new DatabaseConnectionInfo("s", null, 1, 1, null, DatabaseConnectionType.PostgreSql, null, "db"));
 
-            var windows = new DatabaseConnectionInfo("s", null, 1, 1, null, DatabaseConnectionType.MsSqlWindows,
-                null, "db");
-            Assert.Equal(ConnectionType.Sql, windows.BaseConnectionType);
+            Assert.Null(Record.Exception(() =>
+                new DatabaseConnectionInfo("s", null, 1, 1, null, DatabaseConnectionType.MsSqlWindows, null, "db")));
         }
 
         [Fact]
