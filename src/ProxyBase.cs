@@ -74,11 +74,15 @@ namespace Dalnerix.BI.sPrint.Integration
         /// </summary>
         protected async Task<OperationResult> PerformMainAction(Func<T, Task<OperationResult>> func)
         {
-            OperationResult result = await func.Invoke(GetTarget());
-
-            // Reset only runs when func completes; if it throws, the cached target stays.
-            Reset();
-            return result;
+            try
+            {
+                return await func.Invoke(GetTarget());
+            }
+            finally
+            {
+                // Also when func throws, so an exited backend is not reused.
+                Reset();
+            }
         }
 
         /// <summary>

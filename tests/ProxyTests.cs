@@ -46,6 +46,35 @@ namespace Dalnerix.BI.sPrint.Integration.Tests
             Assert.Equal("target 2", printer.GetSqlQuery());
         }
 
+        [Fact]
+        public async Task Preview_DropsTheTargetWhenTheBackendExits()
+        {
+            var preview = new NumberingPreview();
+
+            await Assert.ThrowsAsync<BackendExitedException>(() => preview.OpenPreviewReport(null));
+
+            Assert.Equal("target 2", (await preview.OpenPreviewReport(null)).ErrorDetails);
+        }
+
+        /// <summary>
+        /// Makes a new target on each call; only the first exits when opening.
+        /// </summary>
+        private class NumberingPreview : SPrintDocumentPreview
+        {
+            private int _targetsMade;
+
+            public NumberingPreview()
+                : base(new SPrintInstallation("none"), new ClientInfo(UniqueName.DMS, "Tests", "en-US"), null, null)
+            {
+            }
+
+            protected override ISPrintDocumentPreview GetTargetCore()
+            {
+                _targetsMade++;
+                return new NumberedTarget("target " + _targetsMade, _targetsMade == 1);
+            }
+        }
+
         /// <summary>
         /// Makes a new target on each call; the first exitingTargets of them exit when printing.
         /// </summary>
@@ -68,7 +97,7 @@ namespace Dalnerix.BI.sPrint.Integration.Tests
             }
         }
 
-        private class NumberedTarget : ISPrintDocumentPrinter
+        private class NumberedTarget : ISPrintDocumentPrinter, ISPrintDocumentPreview
         {
             private readonly string _name;
             private readonly bool _exits;
@@ -94,6 +123,8 @@ namespace Dalnerix.BI.sPrint.Integration.Tests
 
             public Task<OperationResult> PrintToFile(PackageModification packageModification, string outFilePath,
                 FileFormat? fileFormat = null) => Print();
+
+            public Task<OperationResult> OpenPreviewReport(PackageModification packageModification) => Print();
 
             private Task<OperationResult> Print()
             {
