@@ -15,9 +15,7 @@ namespace Dalnerix.BI.sPrint.Integration.Models
         /// </summary>
         public bool? GetValue()
         {
-            var boolValue = Value as bool?;
-
-            return boolValue;
+            return Value as bool?;
         }
     }
 }

@@ -28,9 +28,7 @@ namespace Dalnerix.BI.sPrint.Integration.Models
 
         public DateTime? GetValue()
         {
-            var boolValue = Value as DateTime?;
-
-            return boolValue;
+            return Value as DateTime?;
         }
     }
 }

@@ -15,9 +15,7 @@ namespace Dalnerix.BI.sPrint.Integration.Models
         /// </summary>
         public double? GetValue()
         {
-            var boolValue = Value as double?;
-
-            return boolValue;
+            return Value as double?;
         }
     }
 }

@@ -15,9 +15,7 @@ namespace Dalnerix.BI.sPrint.Integration.Models
         /// </summary>
         public int? GetValue()
         {
-            var intValue = Value as int?;
-
-            return intValue;
+            return Value as int?;
         }
     }
 }

@@ -15,9 +15,7 @@ namespace Dalnerix.BI.sPrint.Integration.Models
         /// </summary>
         public string GetValue()
         {
-            var boolValue = Value as string;
-
-            return boolValue;
+            return Value as string;
         }
     }
 }
