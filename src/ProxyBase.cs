@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using Dalnerix.BI.sPrint.Integration.Models;
@@ -16,10 +17,10 @@ namespace Dalnerix.BI.sPrint.Integration
         /// </summary>
         private static object LockHandle { get; } = new object();
         protected readonly ClientInfo ClientInfo;
-        protected readonly System.Collections.Generic.Dictionary<string, object> CustomData;
+        protected readonly Dictionary<string, object> CustomData;
         protected readonly SPrintInstallation Installation;
         protected readonly ILogger Logger;
-        protected readonly System.Collections.Generic.Dictionary<string, object> Options;
+        protected readonly Dictionary<string, object> Options;
 
         private T _target;
 
@@ -32,8 +33,8 @@ namespace Dalnerix.BI.sPrint.Integration
         internal ProxyBase(SPrintInstallation installation,
             ClientInfo clientInfo,
             ILogger logger = null,
-            System.Collections.Generic.Dictionary<string, Object> options = null,
-            System.Collections.Generic.Dictionary<string, object> customData = null)
+            Dictionary<string, object> options = null,
+            Dictionary<string, object> customData = null)
         {
             Installation = installation;
             ClientInfo = clientInfo;

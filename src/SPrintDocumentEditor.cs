@@ -42,7 +42,7 @@ namespace Dalnerix.BI.sPrint.Integration
         /// Reuses the cached target without resetting it, so later calls share the same backend
         /// instance.
         /// </summary>
-        public System.Collections.Generic.ICollection<BaseConnectionInfo> GetConnections()
+        public ICollection<BaseConnectionInfo> GetConnections()
         {
             return GetTarget().GetConnections();
         }

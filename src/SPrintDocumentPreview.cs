@@ -32,12 +32,12 @@ namespace Dalnerix.BI.sPrint.Integration
             return GetTarget().GetSqlQuery();
         }
 
-        public System.Collections.Generic.IEnumerable<DocumentParameter> GetParameters()
+        public IEnumerable<DocumentParameter> GetParameters()
         {
             return GetTarget().GetParameters();
         }
 
-        public System.Collections.Generic.ICollection<BaseConnectionInfo> GetConnections()
+        public ICollection<BaseConnectionInfo> GetConnections()
         {
             return GetTarget().GetConnections();
         }

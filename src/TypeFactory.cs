@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -85,7 +86,7 @@ namespace Dalnerix.BI.sPrint.Integration
         /// </summary>
         private static Assembly GetCompatibleAssembly(Version version, string integrationDllFolderPath)
         {
-            var foundAssemblies = new System.Collections.Generic.List<string>();
+            var foundAssemblies = new List<string>();
             Assembly targetAssembly = null;
 
             var candidatesAssembliesPaths = GetCandidatesAssembliesPaths(integrationDllFolderPath);
@@ -126,7 +127,7 @@ namespace Dalnerix.BI.sPrint.Integration
         /// Keeps files whose name starts with the prefix, case-insensitive, and whose extension is
         /// exactly ".dll", case-sensitive.
         /// </summary>
-        private static System.Collections.Generic.IEnumerable<string> GetCandidatesAssembliesPaths(
+        private static IEnumerable<string> GetCandidatesAssembliesPaths(
             string integrationDllFolderPath)
         {
             return Directory
