@@ -31,7 +31,7 @@ namespace Dalnerix.BI.sPrint.Integration
 
                 Type requestedType = typeof(T);
 
-                var type = assembly
+                var matchingTypes = assembly
                     .DefinedTypes
                     .Where(
                         x => requestedType.IsAssignableFrom(x)
@@ -39,7 +39,7 @@ namespace Dalnerix.BI.sPrint.Integration
 
                 // Guards against a missing implementation; if several types match, the first one
                 // is used.
-                if (!type.Any())
+                if (!matchingTypes.Any())
                 {
                     throw new Exception(requestedType.FullName + " not found in assembly:" + assembly.FullName +
                                         " in path: " + assembly.CodeBase);
@@ -49,7 +49,7 @@ namespace Dalnerix.BI.sPrint.Integration
                 // caller's args.
                 args = args.Prepend(sPrintInstallation).ToArray();
 
-                var instance = Activator.CreateInstance(type[0], args);
+                var instance = Activator.CreateInstance(matchingTypes[0], args);
 
                 return (T) instance;
             }
@@ -141,15 +141,15 @@ namespace Dalnerix.BI.sPrint.Integration
 
         private static string GetCurrentVersionPath(SPrintInstallation sPrintInstallation)
         {
-            string p = Path.Combine(sPrintInstallation.ApplicationInstallationPath, "current-version.json");
+            string currentVersionFilePath = Path.Combine(sPrintInstallation.ApplicationInstallationPath, "current-version.json");
 
             // A missing version file is fatal; the baseVersion fallback only covers an empty path.
-            if (!File.Exists(p))
+            if (!File.Exists(currentVersionFilePath))
             {
-                throw new FileNotFoundException(p + " not found");
+                throw new FileNotFoundException(currentVersionFilePath + " not found");
             }
 
-            var provider = new CurrentVersionDataProvider(File.ReadAllText(p));
+            var provider = new CurrentVersionDataProvider(File.ReadAllText(currentVersionFilePath));
 
             string result = provider.GetCurrentVersionPath();
             if (String.IsNullOrEmpty(result))
